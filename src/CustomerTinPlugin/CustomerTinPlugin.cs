@@ -1,0 +1,55 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using Resto.Front.Api.Attributes;
+using Resto.Front.Api.Data.Common;
+using Resto.Front.Api.Data.View;
+
+#endregion
+
+namespace Resto.Front.Api.CustomerTinPlugin
+{
+    [PluginLicenseModuleId(82052518)]
+    public class CustomerTinPlugin : IFrontPlugin
+    {
+        public static Dictionary<Guid, string> Tin { get; set; } = new Dictionary<Guid, string>();
+        
+        private readonly Stack<IDisposable> subscriptions;
+
+        public void Dispose()
+        {
+            while (subscriptions.Count > 0)
+            {
+                var subscription = subscriptions.Pop();
+                subscription.Dispose();
+            }
+        }
+
+        public CustomerTinPlugin()
+        {
+            subscriptions = new Stack<IDisposable>();
+
+            subscriptions.Push(
+                PluginContext.Operations.AddButtonToOrderEditScreen(
+                    "Add Tin",
+                    ctx =>
+                    {
+                        var result = ctx.Item3.ShowKeyboard("Enter TIN");
+                        if (!string.IsNullOrEmpty(result))
+                        {
+                            PluginContext.Log.Info("Ad tin " + result + " for order " + ctx.Item1.Id);
+                            if (Tin.ContainsKey(ctx.Item1.Id))
+                            {
+                                Tin[ctx.Item1.Id] = result;
+                            }
+                            else
+                            {
+                                Tin.Add(ctx.Item1.Id, result);
+                            }
+                        }
+                    }));
+            subscriptions.Push(PluginContext.Operations.RegisterChequeTaskProcessor(new ChequeTaskProcessor()));
+        }
+    }
+}
