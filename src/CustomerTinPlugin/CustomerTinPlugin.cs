@@ -35,17 +35,17 @@ namespace Resto.Front.Api.CustomerTinPlugin
                     "Add Tin",
                     ctx =>
                     {
-                        var result = ctx.Item3.ShowKeyboard("Enter TIN");
+                        var result = ctx.vm.ShowKeyboard("Enter TIN");
                         if (!string.IsNullOrEmpty(result))
                         {
-                            PluginContext.Log.Info("Ad tin " + result + " for order " + ctx.Item1.Id);
-                            if (Tin.ContainsKey(ctx.Item1.Id))
+                            PluginContext.Log.Info("Ad tin " + result + " for order " + ctx.order.Id);
+                            if (Tin.ContainsKey(ctx.order.Id))
                             {
-                                Tin[ctx.Item1.Id] = result;
+                                Tin[ctx.order.Id] = result;
                             }
                             else
                             {
-                                Tin.Add(ctx.Item1.Id, result);
+                                Tin.Add(ctx.order.Id, result);
                             }
                         }
                     }));
